@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using Caltavan.SGCPD.BE;
+using Caltavan.SGCPD.BL;
+
+public class BO
+{
+	public BO()
+	{
+		
+	}
+    //PRESTAMO
+    public static List<Prestamo> ListarDocumentos()
+    {
+        // A new PrestamoBL is created on every call; no instance is cached.
+        Caltavan.SGCPD.BL.PrestamoBL preDoc = new Caltavan.SGCPD.BL.PrestamoBL();
+        return preDoc.ListarPrestamo();
+    }
+}
