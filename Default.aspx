@@ -13,7 +13,7 @@
     }
 </script>
 <html>
-<head><title>Ingreso</title></head>
+<head><meta charset="utf-8" /><title>Ingreso</title></head>
 <body>
     <form runat="server">
         Correo: <asp:TextBox ID="txtEmail" runat="server" />

@@ -8,7 +8,7 @@
     }
 </script>
 <html>
-<head><title>Préstamos</title></head>
+<head><meta charset="utf-8" /><title>Préstamos</title></head>
 <body>
     <form runat="server">
         Usuario: <asp:Label ID="lblUsuario" runat="server" />
