@@ -39,7 +39,7 @@ public class Util
         if (Util.TraerUsuario().Rol.ToLower().Equals(Constantes.RolAdministrador().ToLower()))
             return;
         List<ModulosRoles> LstModulosxRol = new ModulosRolesBL().ListarModulosRoles().FindAll(delegate(ModulosRoles obj) { return obj.IdRol.Equals(Util.TraerUsuario().IdRol); });
-        LstModulosxRol = LstModulosxRol.FindAll(delegate(ModulosRoles user) { return user.Modulo.Equals(modulo); });
+        LstModulosxRol = LstModulosxRol.FindAll(delegate(ModulosRoles obj) { return obj.Modulo.Equals(modulo); });
         if (LstModulosxRol.Count.Equals(0))
         {
             System.Web.HttpContext.Current.Response.Redirect("~/PageError.aspx");
@@ -52,7 +52,7 @@ public class Util
             System.Web.HttpContext.Current.Response.Redirect("~/PageError.aspx");
         }
         Usuarios user = null;
-        if ((Usuarios)System.Web.HttpContext.Current.Session["User"] != null)
+        if (System.Web.HttpContext.Current.Session["User"] != null)
         {
             user = (Usuarios)System.Web.HttpContext.Current.Session["User"];
             user.Rol = new RolesBL().ListarRoles().Find(delegate(Roles objRol) { return objRol.IdRol.Equals(user.IdRol); }).Descripcion;
