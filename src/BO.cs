@@ -12,7 +12,6 @@ public class BO
     public static List<Prestamo> ListarDocumentos()
     {
         // A new PrestamoBL is created on every call; no instance is cached.
-        Caltavan.SGCPD.BL.PrestamoBL preDoc = new Caltavan.SGCPD.BL.PrestamoBL();
-        return preDoc.ListarPrestamo();
+        return new PrestamoBL().ListarPrestamo();
     }
 }
